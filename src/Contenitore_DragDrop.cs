@@ -387,11 +387,11 @@ public class Contenitore_DragDrop : MonoBehaviour, IDropHandler
 
                     break;
                 case GestoreDragDrop.TipoConfronto.ConfrontaContenuto:
-                    descrizione.PermettiDrop = mioGestoreDragDrop.AccettaDrop(descrizione.contenitoreSorgente.contenutoCellaCorrente.name, descrizione.contenitoreSorgente.contenutoCellaCorrente.name);
+                    descrizione.PermettiDrop = mioGestoreDragDrop.AccettaDrop(descrizione.contenitoreSorgente.contenutoCellaCorrente.name, descrizione.contenitoreDestinazione.contenutoCellaCorrente.name);
 
                     break;
                 case GestoreDragDrop.TipoConfronto.ConfrontaTag:
-                    descrizione.PermettiDrop = mioGestoreDragDrop.AccettaDrop(descrizione.contenitoreSorgente.contenutoCellaCorrente.tag, descrizione.contenitoreSorgente.contenutoCellaCorrente.tag);
+                    descrizione.PermettiDrop = mioGestoreDragDrop.AccettaDrop(descrizione.contenitoreSorgente.contenutoCellaCorrente.tag, descrizione.contenitoreDestinazione.contenutoCellaCorrente.tag);
                     break;
                 // AccettaSempre skips AccettaDrop, so no Esatto or Errato is sent for these drops.
                 case GestoreDragDrop.TipoConfronto.AccettaSempre:

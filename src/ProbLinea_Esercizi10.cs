@@ -1578,9 +1578,10 @@ public class ProbLinea_Esercizi10 : MonoBehaviour
         stVoce = stVoce + "Fa " + Differenza.ToString().Trim() + " passi in avanti. ";
         Num1 = UnityEngine.Random.Range(numeroMinimo, numeroMassimo + 1);
         Num2 = UnityEngine.Random.Range(numeroMinimo, numeroMassimo + 1);
-        // The loop also redraws while either number equals Lino's arrival point, so Marcella
-        // cannot end on the same step and the question "who is further ahead" has one answer.
+        // Both numbers are redrawn while either equals Lino's arrival point, so Marcella cannot
+        // end on the same step and the question "who is further ahead" has one answer.
         while (Num1 == Num2 || Num1 == PasseggiataMigliore || Num2 == PasseggiataMigliore) {
+            Num1 = UnityEngine.Random.Range(numeroMinimo, numeroMassimo + 1);
             Num2 = UnityEngine.Random.Range(numeroMinimo, numeroMassimo + 1);
         }
         // Marcella's walk is built the same way: it starts at the smaller number and
@@ -1635,6 +1636,7 @@ public class ProbLinea_Esercizi10 : MonoBehaviour
         Num1 = UnityEngine.Random.Range(numeroMinimo, numeroMassimo + 1);
         Num2 = UnityEngine.Random.Range(numeroMinimo, numeroMassimo + 1);
         while (Num1 == Num2 || Num1 == PasseggiataMigliore || Num2 == PasseggiataMigliore) {
+            Num1 = UnityEngine.Random.Range(numeroMinimo, numeroMassimo + 1);
             Num2 = UnityEngine.Random.Range(numeroMinimo, numeroMassimo + 1);
         }
         if (Num1 < Num2) {
@@ -1688,6 +1690,7 @@ public class ProbLinea_Esercizi10 : MonoBehaviour
         Num1 = UnityEngine.Random.Range(numeroMinimo, numeroMassimo + 1);
         Num2 = UnityEngine.Random.Range(numeroMinimo, numeroMassimo + 1);
         while (Num1 == Num2 || Num1 == PasseggiataMigliore || Num2 == PasseggiataMigliore) {
+            Num1 = UnityEngine.Random.Range(numeroMinimo, numeroMassimo + 1);
             Num2 = UnityEngine.Random.Range(numeroMinimo, numeroMassimo + 1);
         }
         // Marcella also starts from the larger number and walks back to the smaller one.
@@ -1739,6 +1742,7 @@ public class ProbLinea_Esercizi10 : MonoBehaviour
         Num1 = UnityEngine.Random.Range(numeroMinimo, numeroMassimo + 1);
         Num2 = UnityEngine.Random.Range(numeroMinimo, numeroMassimo + 1);
         while (Num1 == Num2 || Num1 == PasseggiataMigliore || Num2 == PasseggiataMigliore) {
+            Num1 = UnityEngine.Random.Range(numeroMinimo, numeroMassimo + 1);
             Num2 = UnityEngine.Random.Range(numeroMinimo, numeroMassimo + 1);
         }
         if (Num1 < Num2) {

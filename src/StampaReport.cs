@@ -100,7 +100,7 @@ public class StampaReport : MonoBehaviour {
 		
 		// Opens the finished file with the system's default PDF viewer; it must follow Close so
 		// the file is complete.
-		System.Diagnostics.Process.Start(NomeFile);
+		System.Diagnostics.Process.Start(new ProcessStartInfo(NomeFile) { UseShellExecute = true });
 	}
 	
 	void PreparaDocumento(bool SeEsattiErrati){
@@ -135,7 +135,7 @@ public class StampaReport : MonoBehaviour {
 		//Apro e chiudo
 		MioPdf.Close();
 		
-		System.Diagnostics.Process.Start(NomeFile);
+		System.Diagnostics.Process.Start(new ProcessStartInfo(NomeFile) { UseShellExecute = true });
 	}
 	
 	
@@ -147,10 +147,10 @@ public class StampaReport : MonoBehaviour {
 	{
 		// Non-embedded standard font with CP1252 encoding covers Western accented letters.
 		MioFontDiBase =  BaseFont.CreateFont(BaseFont.HELVETICA, BaseFont.CP1252, BaseFont.NOT_EMBEDDED);
-		FontTitolo = new Font(MioFontDiBase,20,Font.ITALIC,BaseColor.RED);
-        FontSottoTitolo = new Font(MioFontDiBase, 16, Font.ITALIC, BaseColor.RED);
-		FontTabella = new Font(MioFontDiBase,12f, Font.NORMAL, BaseColor.DARK_GRAY);
-		FontIntestazioneTabella = new Font(MioFontDiBase,12, Font.BOLD, BaseColor.DARK_GRAY);
+		FontTitolo = new Font(MioFontDiBase,20,Font.ITALIC,BaseColor.Red);
+        FontSottoTitolo = new Font(MioFontDiBase, 16, Font.ITALIC, BaseColor.Red);
+		FontTabella = new Font(MioFontDiBase,12f, Font.NORMAL, BaseColor.DarkGray);
+		FontIntestazioneTabella = new Font(MioFontDiBase,12, Font.BOLD, BaseColor.DarkGray);
 
         
 	}
@@ -304,6 +304,6 @@ public class StampaReport : MonoBehaviour {
 		MioPdf.Add(TabellaPersonale);
 		MioPdf.Close();
 		
-		System.Diagnostics.Process.Start(NomeFile);
+		System.Diagnostics.Process.Start(new ProcessStartInfo(NomeFile) { UseShellExecute = true });
 	}
 }
