@@ -249,7 +249,9 @@ namespace UnityEngine
             {
                 return;
             }
-            if (go.activeInHierarchy)
+            bool attivo = go.activeInHierarchy;
+            go.attivo = false;
+            if (attivo)
             {
                 Disattiva(go);
             }

@@ -198,14 +198,12 @@ namespace UnityEngine
 
     public static class Random
     {
-        static readonly System.Random generatore = new System.Random();
-
         /// <summary>
         /// Il massimo è escluso.
         /// </summary>
         public static int Range(int minimo, int massimo)
         {
-            return minimo < massimo ? generatore.Next(minimo, massimo) : minimo;
+            return minimo < massimo ? System.Random.Shared.Next(minimo, massimo) : minimo;
         }
     }
 

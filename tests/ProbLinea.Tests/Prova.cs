@@ -120,7 +120,7 @@ public abstract class Prova : IDisposable
 
     protected static void ScriviPng(string percorso, int larghezza, int altezza)
     {
-        using SKBitmap bitmap = new SKBitmap(larghezza, altezza);
+        using SKBitmap bitmap = new SKBitmap(larghezza, altezza, SKColorType.Rgb888x, SKAlphaType.Opaque);
         bitmap.Erase(SKColors.Yellow);
         File.WriteAllBytes(percorso, bitmap.Encode(SKEncodedImageFormat.Png, 100).ToArray());
     }
