@@ -9,7 +9,6 @@ namespace SpeechLib
     [Flags]
     public enum SpeechVoiceSpeakFlags
     {
-        SVSFDefault = 0,
         SVSFlagsAsync = 1,
         SVSFPurgeBeforeSpeak = 2
     }

@@ -80,16 +80,12 @@ namespace TMPro
     public enum FontStyles
     {
         Normal = 0,
-        Bold = 1,
-        Italic = 2,
         SmallCaps = 32
     }
 
     public enum TextAlignmentOptions
     {
-        Left,
-        Center,
-        Right
+        Center
     }
 
     public class TMP_FontAsset : Object

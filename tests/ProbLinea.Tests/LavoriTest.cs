@@ -206,7 +206,7 @@ public class LavoriTest : Prova
         bersaglio.AddComponent<OggDrop>().Attivo = true;
 
         string scritto = Output(() => Comando("trascina Pezzo Bersaglio"));
-        Assert.Contains("Pezzo", scritto);
+        Assert.Equal("Pezzo", scritto.Trim());
         Assert.Equal(1f, pezzo.transform.position.x);
         Assert.True(pezzo.GetComponent<CanvasGroup>().blocksRaycasts);
     }
