@@ -39,7 +39,19 @@ public abstract class Prova : IDisposable
     {
         Motore.Azzera();
         Environment.SetEnvironmentVariable("PATH", percorsoOriginale);
-        Directory.Delete(casa, true);
+        // I finti programmi partono in disparte e possono ancora scrivere in HOME: si riprova.
+        for (int i = 0; ; i++)
+        {
+            try
+            {
+                Directory.Delete(casa, true);
+                return;
+            }
+            catch (IOException) when (i < 50)
+            {
+                System.Threading.Thread.Sleep(100);
+            }
+        }
     }
 
     /// <summary>
