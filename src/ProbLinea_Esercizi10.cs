@@ -268,15 +268,19 @@ public class ProbLinea_Esercizi10 : MonoBehaviour
 
     private void ReimpostaOggetti()
     {
-        //  Personaggi
-        if (contenitoreLino.gameObject.activeSelf && contenutoLino.GetCell().name != "ContenitoreLino") {
-            contenitoreLino.PosizionaItem(contenutoLino);
+        //  Personaggi: chi è fuori casa esce prima dal suo contenitore, così PosizionaItem trova
+        //  vuota ogni casa e non distrugge un personaggio entrato nella casa di un altro
+        ProbLinea_Contenitore[] contenitori = {contenitoreLino, contenitoreMarcella, contenitorePinco};
+        ProbLinea_Contenuto[] contenuti = {contenutoLino, contenutoMarcella, contenutoPinco};
+        List<int> fuoriCasa = new List<int>();
+        for (int i = 0; i < contenitori.Length; i++) {
+            if (contenitori [i].gameObject.activeSelf && contenuti [i].GetCell().name != contenitori [i].name) {
+                contenuti [i].transform.SetParent(null);
+                fuoriCasa.Add(i);
+            }
         }
-        if (contenitoreMarcella.gameObject.activeSelf && contenutoMarcella.GetCell().name != "ContenitoreMarcella") {
-            contenitoreMarcella.PosizionaItem(contenutoMarcella);
-        }
-        if (contenitorePinco.gameObject.activeSelf && contenutoPinco.GetCell().name != "ContenitorePinco") {
-            contenitorePinco.PosizionaItem(contenutoPinco);
+        foreach (int i in fuoriCasa) {
+            contenitori [i].PosizionaItem(contenuti [i]);
         }
         //  Bottoni
         buttonAvanti.interactable = false;

@@ -180,6 +180,29 @@ public class RegoleTest : Prova
         Assert.NotNull(GameObject.Find("ContenutoPinco"));
     }
 
+    [Fact]
+    public void Personaggi_CaseScambiateTornanoACasaConAvanti()
+    {
+        Avvia("clicca PannelloOpzione1");
+        Chiama(Esercizio, "ImpostaNumeroPersonaggi", 2);
+        Comando("trascina ContenutoLino ContenitoreMarcella");
+        ProbLinea_Contenuto lino = Trova<ProbLinea_Contenuto>("ContenutoLino");
+        ProbLinea_Contenuto marcella = Trova<ProbLinea_Contenuto>("ContenutoMarcella");
+        Assert.Equal("ContenitoreLino", marcella.GetCell().name);
+        for (int avanti = 0; avanti < 2; avanti++)
+        {
+            Chiama(Esercizio, "ImpostaNumeroPersonaggi", 2);
+            Esercizio.ConfermaPulsante(Campo<int>(Esercizio, "pulsanteEsatto"));
+            Comandi.Secondo();
+            Comando("clicca Bottone_Avanti");
+            Assert.False(Trova<Button>("Bottone_Avanti").interactable);
+            Assert.Equal("ContenitoreLino", lino.transform.parent.name);
+            Assert.Equal("ContenitoreMarcella", marcella.transform.parent.name);
+            Assert.Equal("imgLino2", lino.GetComponent<Image>().sprite.name);
+            Assert.Equal("imgMarcella2", marcella.GetComponent<Image>().sprite.name);
+        }
+    }
+
     static List<string> Lascia(Celle celle, string blocco, string destinazione)
     {
         celle.registro.messaggi.Clear();
