@@ -189,7 +189,7 @@ public class Contenitore_DragDrop : MonoBehaviour, IDropHandler
                                 else
                                 {
                                     //ri posiziona il contenuto spostato nel contenitore prevenienza
-                                    SistemaContenuto(contenutoSpostato);
+                                    contenutoSpostato.transform.localPosition = Vector3.zero;
                                 }
                             }
                                     else
@@ -462,7 +462,7 @@ public class Contenitore_DragDrop : MonoBehaviour, IDropHandler
         }
     }
 
-    private bool AggiornaColoriSfondo = false;
+    private bool AggiornaColoriSfondo = true;
 
     ///<summary>
     ///Funzione per ottenere il contenuto attualmente presente nella cella

@@ -121,6 +121,14 @@ public class EsattoErrato : MonoBehaviour
         AggiornaConteggi();
     }
 
+    /// <summary>
+    /// Il gestore Drag and Drop la raggiunge con SendMessageUpwards, che non passa argomenti
+    /// </summary>
+    public void Esatto()
+    {
+        Esatto(false, false);
+    }
+
     public void Errato()
     {
         myImage.sprite = faccinaNo;

@@ -266,8 +266,8 @@ namespace UnityEngine
             {
                 foreach (MonoBehaviour mb in t.gameObject.componenti.OfType<MonoBehaviour>().ToList())
                 {
-                    MethodInfo metodo = mb.GetType().GetMethod(nomeMetodo, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                    if (metodo != null && metodo.GetParameters().Length <= 1)
+                    MethodInfo metodo = mb.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).FirstOrDefault(m => m.Name == nomeMetodo && m.GetParameters().Length <= 1);
+                    if (metodo != null)
                     {
                         metodo.Invoke(mb, metodo.GetParameters().Length == 0 ? null : new[] { valore });
                         ricevuto = true;

@@ -57,11 +57,21 @@ public class Celle
 }
 
 /// <summary>
-/// Annota i messaggi che il GestoreDragDrop manda verso l'alto.
+/// Annota i messaggi che il GestoreDragDrop manda verso l'alto, e rifiuta le richieste di drop
+/// verso rifiutaVerso, come può fare chi sta sopra le celle.
 /// </summary>
 public class Registro : MonoBehaviour
 {
     public List<string> messaggi = new List<string>();
+    public Contenitore_DragDrop rifiutaVerso;
+
+    void MessaggiDragNDrop(Contenitore_DragDrop.DescrittoreEvDrop descrizione)
+    {
+        if (descrizione.contenitoreDestinazione == rifiutaVerso)
+        {
+            descrizione.PermettiDrop = false;
+        }
+    }
 
     void Esatto()
     {

@@ -192,6 +192,12 @@ public class LavoriTest : Prova
         Assert.Equal("CellaB", celle.Blocco("Blocco1").GetContenitore().name);
         Assert.Equal("CellaA", celle.Blocco("Blocco2").GetContenitore().name);
         Assert.Contains("Spostato", celle.registro.messaggi);
+
+        // La seconda richiesta dello scambio è rifiutata: ognuno resta nella sua cella.
+        celle.registro.rifiutaVerso = celle["CellaA"];
+        Comando("trascina Blocco2 CellaB");
+        Assert.Equal("CellaA", celle.Blocco("Blocco2").GetContenitore().name);
+        Assert.Equal("CellaB", celle.Blocco("Blocco1").GetContenitore().name);
     }
 
     [Fact]

@@ -213,13 +213,19 @@ public class RegoleTest : Prova
     [Fact]
     public void GestoreDragDrop_OgniModoDiConfronto()
     {
+        // Il gestore sta sotto il pannello delle facce, che conta Esatto ed Errato.
+        Avvia("clicca PannelloOpzione1");
+        EsattoErrato pannello = Trova<EsattoErrato>("EsattoErrato");
         Celle celle = new Celle(GestoreDragDrop.TipoConfronto.ConfrontaContenitori);
+        celle["CellaA"].transform.parent.SetParent(pannello.transform);
         Assert.Equal(new[] { "Errato" }, Lascia(celle, "Blocco1", "CellaB"));
         Assert.Equal("CellaA", celle.Blocco("Blocco1").GetContenitore().name);
         Contenitore_DragDrop cellaB = celle["CellaB"];
         cellaB.name = "CellaA";
         Assert.Equal(new[] { "Esatto", "Esatto", "Spostato", "Spostato" }, Lascia(celle, "Blocco1", "Blocco2"));
         Assert.Same(cellaB, celle.Blocco("Blocco1").GetContenitore());
+        Assert.Equal(2, pannello.GetConteggioEsatti());
+        Assert.Equal(1, pannello.GetConteggioErrati());
 
         Motore.Azzera();
         celle = new Celle(GestoreDragDrop.TipoConfronto.ConfrontaContenuto);
