@@ -74,7 +74,7 @@ public class Contenuto_DragDrop : MonoBehaviour, IBeginDragHandler, IDragHandler
             contenutoCheDragga = this;
 
             // contenutoPerIconaDrag must be assigned and must have a child named "TextTMP".
-            oggDrag = (GameObject)Instantiate(contenutoPerIconaDrag);
+            oggDrag = Instantiate(contenutoPerIconaDrag);
             oggDrag.transform.SetParent(mioCanvas.transform);
             oggDrag.name = "Icon";
             oggDrag.transform.localScale = transform.localScale;

@@ -83,9 +83,7 @@ public class ProbLinea_Contenitore : MonoBehaviour, IDropHandler
 
             if (mioContenuto == contenutoLoc)
             {
-                TipoCella technique = tipoCella;
-
-                switch (technique)
+                switch (tipoCella)
                 {
                     case TipoCella.RiceviSolamente:
                         // OnDrop requires this icon to be active, so an item dragged from a
@@ -128,9 +126,7 @@ public class ProbLinea_Contenitore : MonoBehaviour, IDropHandler
             {
                 DescrizioneAlDrop desc = new DescrizioneAlDrop();
 
-                TipoCella tecnica = tipoCella;
-
-                switch (tecnica)
+                switch (tipoCella)
                 {
                     case TipoCella.Inverti:
 
