@@ -163,8 +163,8 @@ public class StampaReport : MonoBehaviour {
 				// A failing writer is only logged; Open still runs on the unattached document.
 				PdfWriter.GetInstance(MioPdf, new FileStream(NomeFile, FileMode.Create));
 		}
-        catch(System.Exception nome){
-            UnityEngine.Debug.Log(nome.ToString());
+        catch(System.Exception errore){
+            UnityEngine.Debug.Log(errore.ToString());
         }
 		MioPdf.Open();
 	}
